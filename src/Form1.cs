@@ -77,7 +77,7 @@ namespace lansalor
             linkaa = "";
             try
             {
-                linkaa = fy1688.cheackneirong(pub.GetHttpWebRequest(url), url);
+                linkaa = neirong_titlejpg(lansalorurl(url));
             }
             catch {
                 MessageBox.Show("下载失败！");
@@ -113,7 +113,7 @@ namespace lansalor
                     prgb1.Visible = true;
                 }
                 string path = null;
-                
+                xmulu("1");//记录路径
                 path = fy1688.base_mulu(loadfile.lansalorset("0", "0", "0"), url);
 
                 for (int i = 0; i < pub.fie_ddr.Length; i++)
@@ -268,7 +268,7 @@ namespace lansalor
             return Regex.IsMatch(input, @"http(s)?://([\w+\.])+[\w-]+(//[\w-.//?%&=]*)?");
         }
         //获取html中图片的地址
-        public string jpgtourl(string newtext)
+        public static string jpgtourl(string newtext)
         {
             string newText1 = "";
             int mm1 = newtext.IndexOf("<a ");
@@ -319,7 +319,7 @@ namespace lansalor
 
         }
         //从完整URL中读取文件名
-        public string jpgtofilename(string newtext)
+        public static string jpgtofilename(string newtext)
         {
             string newName1 = "";
             string newText1 = "";
@@ -420,7 +420,7 @@ namespace lansalor
         }
         private static bool IsInsideFolder(string folder, string path)
         {
-            string baseDir = Path.GetFullPath(string.IsNullOrEmpty(folder) ? "\\" : folder).TrimEnd('\\') + "\\";
+            string baseDir = Path.GetFullPath(string.IsNullOrEmpty(folder) ? "\\" : folder).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
             return Path.GetFullPath(path).StartsWith(baseDir, StringComparison.OrdinalIgnoreCase);
         }
         private void OnDownloadFileCompleted(object sender, AsyncCompletedEventArgs e)

@@ -1,0 +1,33 @@
+using System;
+using System.IO;
+
+namespace lansalor
+{
+    static class fy1688
+    {
+        //从单品图片区读取图片地址和文件名
+        public static bool nr(string neirong, string url)
+        {
+            pub.fie_ddr = Form1.jpgtourl(neirong).Split(new string[] { System.Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+            pub.fie_name = new string[pub.fie_ddr.Length];
+            for (int i = 0; i < pub.fie_ddr.Length; i++)
+            {
+                pub.fie_name[i] = Form1.jpgtofilename(pub.fie_ddr[i]).Replace(System.Environment.NewLine, "");
+            }
+            return pub.fie_ddr.Length > 0;
+        }
+        //单品目录：保存目录\1688_单品编号
+        public static string base_mulu(string path, string url)
+        {
+            string newname = url.Replace("http://detail.1688.com/offer/", "");
+            newname = newname.Replace(".h", "/");
+            if (newname.IndexOf("/") > 0) { newname = newname.Substring(0, newname.IndexOf("/")); }
+            path = path + "\\" + "1688_" + newname;
+            if (!(Directory.Exists(path)))
+            {
+                Directory.CreateDirectory(path);
+            }
+            return path;
+        }
+    }
+}
