@@ -39,8 +39,8 @@ namespace tests
             return form.Controls[name];
         }
 
-        //显示Form1，窗口出现后执行start，直到done成立；返回所有对话框的文字
-        public static List<string> run(Action<Form1> start, Func<string, DialogResult> answer, Func<Form1, bool> done, int seconds = 30)
+        //显示Form1，窗口出现后执行start，直到done成立；对话框的文字记在said
+        public static void run(Action<Form1> start, Func<string, DialogResult> answer, Func<Form1, bool> done, int seconds = 30)
         {
             said = new List<string>();
             HashSet<Form> answered = new HashSet<Form>();
@@ -90,7 +90,6 @@ namespace tests
             timer.Start();
             Application.Run(form);
             timer.Dispose();
-            return said;
         }
 
         public static object field(object o, string name)
