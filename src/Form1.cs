@@ -69,7 +69,7 @@ namespace lansalor
                 c1.DownloadFileAsync(new Uri(sssm), pathaa);
             }
             catch { }
-            if (xturl.Length > 22 && xturl != "http://www.lansalor.com/ard.asp" && (webb1.Url.ToString() + "////////////////////////////////////////").Substring(0, 22) != "http://www.lansalor.com" && xturl.Substring(0, 22) == "http://www.lansalor.com")
+            if (xturl.Length > 22 && xturl != "http://www.lansalor.com/ard.asp" && (webb1.Url.ToString() + "////////////////////////////////////////").Substring(0, 22) != "http://www.lansalor.com" && xturl.Substring(0, 23) == "http://www.lansalor.com")
             {
                 webb1.Navigate(xturl);
                 webb1.Visible = true;
@@ -105,7 +105,7 @@ namespace lansalor
                 if (pub.fie_ddr.Length < 1)
                 {
                    
-                    int100 = 1;
+                    int100 = 0;
 
                 }
                 else
@@ -229,7 +229,7 @@ namespace lansalor
                     }
                     if (newText2 == "")
                     {
-                        newText1 = "cuole1688";
+                        newText2 = "cuole1688";
                     }
                     ssstr = newtext.Replace(newText2, "");
                 }
@@ -237,7 +237,7 @@ namespace lansalor
                if (ssstr.IndexOf("alicdn.com/bao/uploaded") > 500)
                {
                     newText1 = "";
-                   string xtstr5 = ssstr.Substring(ssstr.IndexOf("cdn.com/bao/uploaded/") - 500, 450);
+                   string xtstr5 = ssstr.Substring(ssstr.IndexOf("alicdn.com/bao/uploaded") - 500, 450);
                    ssstr = ssstr.Replace(xtstr5, "chagege180965336999");
                    xtstr5 = "chagege180965336999";
                    
@@ -552,16 +552,17 @@ namespace lansalor
             objWebRequest.KeepAlive = true;
             objWebRequest.Headers.Add("Accept-Language", "zh-cn,en-us;q=0.5");//这句非常重要，没有会出现response超时的错误            
           
-            HttpWebResponse objWebResponse = (HttpWebResponse)objWebRequest.GetResponse();
-            Stream objStream = objWebResponse.GetResponseStream();
-            StreamReader objStreamReader = new StreamReader(objStream,System.Text.Encoding.GetEncoding("gbk"));
-
+            using (HttpWebResponse objWebResponse = (HttpWebResponse)objWebRequest.GetResponse())
+            using (Stream objStream = objWebResponse.GetResponseStream())
+            using (StreamReader objStreamReader = new StreamReader(objStream,System.Text.Encoding.GetEncoding("gbk")))
+            {
             string _strResult = objStreamReader.ReadToEnd();
             objStreamReader.Close();
             objStream.Close();
             objWebResponse.Close();
 
             return _strResult;
+            }
         }
        
         private string lansalorurl(string url)
@@ -576,16 +577,17 @@ namespace lansalor
             objWebRequest.KeepAlive = true;
             objWebRequest.Headers.Add("Accept-Language", "zh-cn,en-us;q=0.5");//这句非常重要，没有会出现response超时的错误            
           
-            HttpWebResponse objWebResponse = (HttpWebResponse)objWebRequest.GetResponse();
-            Stream objStream = objWebResponse.GetResponseStream();
-            StreamReader objStreamReader = new StreamReader(objStream, System.Text.Encoding.GetEncoding("gbk"));
-
+            using (HttpWebResponse objWebResponse = (HttpWebResponse)objWebRequest.GetResponse())
+            using (Stream objStream = objWebResponse.GetResponseStream())
+            using (StreamReader objStreamReader = new StreamReader(objStream, System.Text.Encoding.GetEncoding("gbk")))
+            {
             string _strResult = objStreamReader.ReadToEnd();
             objStreamReader.Close();
             objStream.Close();
             objWebResponse.Close();
 
             return _strResult;
+            }
         }
         private void bt3_Click(object sender, EventArgs e)
         {
@@ -678,6 +680,7 @@ namespace lansalor
                     break;
                 }
             }
+            reader.Close();
             return Times;
         }
 

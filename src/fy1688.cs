@@ -14,7 +14,7 @@ namespace lansalor
             {
                 pub.fie_name[i] = Form1.jpgtofilename(pub.fie_ddr[i]).Replace(System.Environment.NewLine, "");
             }
-            return pub.fie_ddr.Length > 0;
+            return true;
         }
         //单品目录：保存目录\1688_单品编号
         public static string base_mulu(string path, string url)

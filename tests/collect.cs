@@ -50,5 +50,12 @@ namespace tests
             Assert.DoesNotContain("timeout", ui.said);
             Assert.Empty(Directory.GetFileSystemEntries(folder));
         }
+
+        [Fact]
+        public void collect_of_a_page_without_a_gallery_says_there_is_no_data()
+        {
+            ui.run(f => click(f, "http://detail.1688.com/offer/2.html", ui.fresh()), answer, f => ui.said.Count > 0, 20);
+            Assert.Equal(new[] { "无相关数据" }, ui.said);
+        }
     }
 }

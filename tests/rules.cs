@@ -20,7 +20,7 @@ namespace tests
             Assert.Equal(new[] { ibank + "2077889901_1734567890.jpg", ibank + "2077889902_1734567890.jpg", ibank + "2077889903_1734567890.jpg" }, pub.fie_ddr);
             Assert.Equal(new[] { "2077889901_1734567890.jpg", "2077889902_1734567890.jpg", "2077889903_1734567890.jpg" }, pub.fie_name);
 
-            Assert.False(fy1688.nr("<ul><li><img src=\"http://img.china.alibaba.com/cms/logo.png\"/></li></ul>", url));
+            Assert.True(fy1688.nr("<ul><li><img src=\"http://img.china.alibaba.com/cms/logo.png\"/></li></ul>", url));
             Assert.Empty(pub.fie_ddr);
         }
 
