@@ -99,10 +99,10 @@ namespace lansalor
 
             if (shtrue)
             {
-                  int100= pub.fie_ddr.Length;
+                  int100= pub.file_addr.Length;
                   prgb1.Visible = true;
                       
-                if (pub.fie_ddr.Length < 1)
+                if (pub.file_addr.Length < 1)
                 {
                    
                     int100 = 0;
@@ -116,13 +116,13 @@ namespace lansalor
                 xmulu("1");//记录路径
                 path = fy1688.base_mulu(loadfile.lansalorset("0", "0", "0"), url);
 
-                for (int i = 0; i < pub.fie_ddr.Length; i++)
+                for (int i = 0; i < pub.file_addr.Length; i++)
                 {
 
-                    if (pub.fie_ddr[i] != "")
+                    if (pub.file_addr[i] != "")
                     {
 
-                        DownloadFileas(pub.fie_ddr[i], pub.fie_name[i], path);
+                        DownloadFileas(pub.file_addr[i], pub.file_name[i], path);
                     }
                 }
                

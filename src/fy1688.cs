@@ -8,11 +8,11 @@ namespace lansalor
         //从单品图片区读取图片地址和文件名
         public static bool nr(string neirong, string url)
         {
-            pub.fie_ddr = Form1.jpgtourl(neirong).Split(new string[] { System.Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
-            pub.fie_name = new string[pub.fie_ddr.Length];
-            for (int i = 0; i < pub.fie_ddr.Length; i++)
+            pub.file_addr = Form1.jpgtourl(neirong).Split(new string[] { System.Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+            pub.file_name = new string[pub.file_addr.Length];
+            for (int i = 0; i < pub.file_addr.Length; i++)
             {
-                pub.fie_name[i] = Form1.jpgtofilename(pub.fie_ddr[i]).Replace(System.Environment.NewLine, "");
+                pub.file_name[i] = Form1.jpgtofilename(pub.file_addr[i]).Replace(System.Environment.NewLine, "");
             }
             return true;
         }

@@ -17,11 +17,11 @@ namespace tests
         {
             string page = File.ReadAllText(Path.Combine(ui.data, "detail.1688.com/offer/43147456874.html"), Encoding.GetEncoding("gbk"));
             Assert.True(fy1688.nr(page, url));
-            Assert.Equal(new[] { ibank + "2077889901_1734567890.jpg", ibank + "2077889902_1734567890.jpg", ibank + "2077889903_1734567890.jpg" }, pub.fie_ddr);
-            Assert.Equal(new[] { "2077889901_1734567890.jpg", "2077889902_1734567890.jpg", "2077889903_1734567890.jpg" }, pub.fie_name);
+            Assert.Equal(new[] { ibank + "2077889901_1734567890.jpg", ibank + "2077889902_1734567890.jpg", ibank + "2077889903_1734567890.jpg" }, pub.file_addr);
+            Assert.Equal(new[] { "2077889901_1734567890.jpg", "2077889902_1734567890.jpg", "2077889903_1734567890.jpg" }, pub.file_name);
 
             Assert.True(fy1688.nr("<ul><li><img src=\"http://img.china.alibaba.com/cms/logo.png\"/></li></ul>", url));
-            Assert.Empty(pub.fie_ddr);
+            Assert.Empty(pub.file_addr);
         }
 
         [Fact]
