@@ -366,17 +366,17 @@ namespace lansalor
             return newText1;
         }
         //文件下载
-        // sunpath ＝ 子目录
+        // subpath ＝ 子目录
         //tb2.text ＝ 主目录
         
-        public void DownloadFileas(string address, string fileName, string sunpath)
+        public void DownloadFileas(string address, string fileName, string subpath)
         {
             string ss = null;
             ss = address;
-            string ss2 = sunpath + "\\" + fileName;
+            string ss2 = subpath + "\\" + fileName;
             ss2 = ss2.Replace("\\\\", "\\");
             ss2 = ss2.Replace("\\\\", "\\");
-            if (!IsInsideFolder(sunpath, ss2))
+            if (!IsInsideFolder(subpath, ss2))
             {
                 return;
             }
@@ -903,7 +903,7 @@ namespace lansalor
             tb1.Text = "";
         }
 
-        private void tb2_chage(object sender, EventArgs e)
+        private void tb2_change(object sender, EventArgs e)
         {
             tb2change = true;
         }
