@@ -271,7 +271,6 @@ namespace lansalor
         public static string jpgtourl(string newtext)
         {
             string newText1 = "";
-            int mm1 = newtext.IndexOf("<a ");
            newtext = newtext.Replace(")", "\")");
             if (newtext.IndexOf("http") > 0)
             {
@@ -296,7 +295,7 @@ namespace lansalor
 
                             if (mcs2.Count > 0)
                             {
-                                regexstr2 = mcs2[0].Value.ToString() + "jjjjjjj";
+                                regexstr2 = mcs2[0].Value + "jjjjjjj";
                                 if (regexstr2.IndexOf("Q90") >= 0 || regexstr2.IndexOf("x") >= 0 || regexstr2.IndexOf("jpg") >= 0)
                                 {
                                     str2 = str2.Replace(mcs2[0].Value, ".");
@@ -618,7 +617,6 @@ namespace lansalor
                 MessageBox.Show("目录路径错误！");
                 return;
             }
-            string neirong = "";
             if ((url + "----------").Substring(0, 7) != "http://")
             { tb1.Text = "http://" + url;
             url = "http://" + url;
@@ -754,7 +752,7 @@ namespace lansalor
 
             int xx1 = 0;
             int xx2 = 0;
-            string newname = tb1.Text.ToString();
+            string newname = tb1.Text;
             string newname2 = newname ;
             if (newname2.Length > 500)
             {
@@ -839,7 +837,6 @@ namespace lansalor
             newname = newname.Replace(":", "_");
             if (newname == "")
                 newname = "test";
-            xx1 = newname.Length;
 
             newname = newname.Replace("?", "§");
             newname = newname.Replace("*", "♥");
